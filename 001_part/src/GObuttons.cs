@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class GObuttons : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start () 
+	{
+
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+
+	void OnMouseUp()
+	{
+	    // Both store buttons share this script and are told apart by object name; a
+	    // StoreController object must exist in the scene.
+	    if (gameObject.name == "CancelBtn")
+	    {
+	        GameObject.Find("StoreController").GetComponent<StoreController>().cancelClicked();
+	    }
+	    else if (gameObject.name == "GetCoinsBtn")
+	    {
+            GameObject.Find("StoreController").GetComponent<StoreController>().GetCoinsClicked();
+	    }
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class RandomDeathAnims : MonoBehaviour {
+public AnimationClip[] deathAnims;
+int RandomStaticAnim;
+float tSecBloodChange=1f;
+ bool timerOver=false;
+
+	void Start () {
+		RandomStaticAnim=Random.Range(0,deathAnims.Length);
+		// ClampForever holds the last frame so the body stays in its final pose.
+		deathAnims[RandomStaticAnim].wrapMode=WrapMode.ClampForever;
+		GetComponent<Animation>().Play(deathAnims[RandomStaticAnim].name,PlayMode.StopAll);
+	if(PlayerPrefs.GetString("SoundOn")==("True"))
+		{
+			GetComponent<AudioSource>().enabled=true;
+
+		}
+
+
+		// Counts one kill per death, since Start runs once per instance.
+		GameObject.Find("GameController").GetComponent<GameController>().enemyKilled++;
+		timerOver=false;
+	
+		GameObject.Find("WhiteBlood 1(Clone)").name = "WhiteBlood(Clone)";
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(!timerOver)
+		{
+		// Repeats the rename every frame for about one second. TimerEnd is invoked anew each of
+		// those frames.
+		GameObject.Find("WhiteBlood 1(Clone)").name = "WhiteBlood(Clone)";
+			Invoke("TimerEnd",tSecBloodChange);
+
+		}
+	}
+	void TimerEnd()
+	{
+		timerOver=true;
+
+
+	}
+}
