@@ -11,6 +11,8 @@ public class FirstTimeChecker : MonoBehaviour {
         if (!PlayerPrefs.HasKey("FirstTime"))
         {
             checker.SetActive(true);
+            PlayerPrefs.SetString("FirstTime", "False");
+            PlayerPrefs.Save();
             Invoke("DestroyMe", 2);
         }
         else

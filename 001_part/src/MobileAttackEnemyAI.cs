@@ -129,7 +129,7 @@ public class MobileAttackEnemyAI : MonoBehaviour
 				} else {
 						if (GetComponent<Animation>().IsPlaying ("HitFromFront") && !getInDestSelectionSequential) {
 								myFireEffect.SetActive (false);
-								Invoke ("SelectRandomAttackPoint", 0.5f);
+								Invoke ("SelectLinearAttackPoint", 0.5f);
 						}
 				}
 

@@ -58,6 +58,8 @@ public class TyperEffectLevel3 : MonoBehaviour
                 TypingSoundGO.SetActive(false);
                 print("ithy aa gya");
                 message = string.Empty;
+                // Control goes back to the player giveControlTimer seconds after the last message.
+                Invoke("offit", giveControlTimer);
             }
 			yield return new WaitForSeconds (letterPause);
         }

@@ -102,6 +102,11 @@ using UnityEngine.UI;
 	    	if(isShowMeAgainNagain)
 				DoItAgain();
 			
+			// A tank's hit empties both bars at once.
+			if(isTank)
+				tankHit();
+			
+			Invoke("AfterMe",fadeAfterTime);
 			playerEffects.SetActive(true);
 	    }
 	    public virtual void Update() {
@@ -156,6 +161,23 @@ using UnityEngine.UI;
 			if(ArmourBarWidth.localScale.x < 0.1f)
 				Invoke("HealthDecreaser",3f);
 				
+	    }
+	    public virtual void HealthDecreaser(){
+			// GameController reads health from this bar's x scale, so each hit here is damage.
+			if(healthBarWidth.localScale.x > 0 && GameObject.FindGameObjectsWithTag("EnemyRoot").Length>0){
+				healthBarWidth.localScale=new Vector3(healthBarWidth.localScale.x-HealthSubtractFactor,healthBarWidth.localScale.y,healthBarWidth.localScale.z);
+				
+				((shakerJS)GameObject.Find("FPSmain").GetComponent(typeof(shakerJS))).shake=0.35f;
+				
+				if(PlayerPrefs.GetString("SoundOn")=="True")
+					audio.PlayOneShot(playerGetHit, 2.0f);
+			}
+			
+			// GameController.IncreaseHealthBtn switches both off again past these figures.
+			if(healthBarWidth.localScale.x <= 0.38f && lowHealthSound)
+				lowHealthSound.audio.enabled=true;
+			if(healthBarWidth.localScale.x <= 0.5f && PlayerPrefs.GetInt("TotalHealthKits")>0)
+				increaseHealthBtn.GetComponent<Animator>().enabled=true;
 	    }
 	    public virtual void tankHit(){
 	    	// Subtracting each bar's own width sets both scales to zero in a single hit.
