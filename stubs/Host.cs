@@ -33,6 +33,8 @@ namespace UnityEngine
 		static bool building, prefabs;
 		static int pendingLevel = -1;
 		internal static int frame;
+		/// <summary>How many scenes have been loaded.</summary>
+		public static int loads;
 
 		/// <summary>Seconds of game time in one frame at time scale 1.</summary>
 		public static float step = 0.02f;
@@ -114,6 +116,7 @@ namespace UnityEngine
 			if (index < 0 || index >= scenes.Count)
 				throw new ArgumentException ("No scene " + scene);
 			Application.loadedLevel = index;
+			loads++;
 			Print ("Loaded scene " + index + " " + scenes [index].name);
 			Build (scenes [index].build);
 		}
@@ -159,6 +162,17 @@ namespace UnityEngine
 			g.inScene = true;
 			objects.Add (g);
 		}
+
+		/// <summary>Finds an object by name, active or not.</summary>
+		public static GameObject FindAny (string name)
+		{
+			foreach (GameObject g in Objects ())
+				if (g.name == name)
+					return g;
+			return null;
+		}
+
+		public static IDictionary<string, object> SavedPrefs () { return new Dictionary<string, object> (PlayerPrefs.values); }
 
 		internal static IEnumerable<GameObject> Objects ()
 		{

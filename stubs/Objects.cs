@@ -92,6 +92,7 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T> () where T : Component { return (T)GetComponent (typeof(T)); }
+		public Component[] GetComponents (Type t) { return components.FindAll (c => t.IsInstanceOfType (c) && !c.destroyed).ToArray (); }
 
 		public void SetActive (bool value)
 		{
