@@ -301,6 +301,8 @@ namespace UnityEngine
 
 		internal static void DestroyLater (Object o, float t)
 		{
+			if (ReferenceEquals (o, null))
+				return;
 			doomed.Add (new KeyValuePair<Object, double> (o, Time.now + t));
 		}
 
