@@ -40,9 +40,9 @@ public static class Scenes
 
 	public static AudioClip Clip (string name, float length = 1) { return new AudioClip { name = name, length = length }; }
 
-	public static AnimationClip Anim (Animation animation, string name, float length = 1)
+	public static AnimationClip Anim (Animation animation, string name, float length = 1, WrapMode wrap = WrapMode.Loop)
 	{
-		var clip = new AnimationClip { name = name, length = length };
+		var clip = new AnimationClip { name = name, length = length, wrapMode = wrap };
 		animation.AddClip (clip, name);
 		return clip;
 	}
@@ -118,7 +118,7 @@ public static class Scenes
 		ai.fireAnim = Anim (animation, "Fire");
 		ai.mp40LookingAroundSquat = Anim (animation, "mp40LookingAroundSquat");
 		ai.StaticAnimations = new[] { Anim (animation, "Idle"), Anim (animation, "LookAround") };
-		Anim (animation, "HitFromFront");
+		Anim (animation, "HitFromFront", 0.5f, WrapMode.Once);
 		ai.fireSound = Clip ("EnemyFire", 0.4f);
 		ai.myFireEffect = Make (name + "FireEffect", false, g);
 		ai.healthDecreaserGO = overlay;
@@ -288,7 +288,7 @@ public static class Scenes
 	static GameObject Plane (string name)
 	{
 		GameObject g = Make (name, true, null, typeof(Animation), typeof(Renderer));
-		Anim (g.animation, "StoreGunSelectionAnimation");
+		Anim (g.animation, "StoreGunSelectionAnimation", 1, WrapMode.Once);
 		return g;
 	}
 }
