@@ -365,8 +365,9 @@ namespace UnityEngine
 					if (!p.owner.destroyed)
 						Call (p.owner, p.method);
 				}
+			routines.RemoveAll (p => p.owner.destroyed);
 			foreach (Pending p in routines.ToArray ())
-				if (!p.owner.destroyed && p.owner.gameObject.activeInHierarchy && p.frame < frame && p.due <= Time.now + 1e-6)
+				if (p.owner.gameObject.activeInHierarchy && p.frame < frame && p.due <= Time.now + 1e-6)
 					Advance (p);
 			foreach (MonoBehaviour b in Live ())
 				if (b.started)
