@@ -49,14 +49,14 @@ namespace UnityEngine
 		public static readonly List<string> Labels = new List<string> ();
 		internal static string prefsFile;
 
-		public static void Print (string line)
+		internal static void Print (string line)
 		{
 			Log.Add (line);
 			if (Output != null)
 				Output (line);
 		}
 
-		public static void Record (string call)
+		internal static void Record (string call)
 		{
 			Calls.Add (call);
 			Print (call);

@@ -63,7 +63,6 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		void Attach (Component c)
@@ -151,7 +150,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
@@ -235,20 +234,20 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		Transform parentTransform;
-		internal readonly List<Transform> children = new List<Transform> ();
+		internal List<Transform> children = new List<Transform> ();
 		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
 		internal override void ResetCopy ()
 		{
 			parentTransform = null;
-			typeof(Transform).GetField ("children", BindingFlags.Instance | BindingFlags.NonPublic).SetValue (this, new List<Transform> ());
+			children = new List<Transform> ();
 		}
 
 		public Transform parent { get { return parentTransform; } set { SetParent (value); } }
 
-		public void SetParent (Transform p)
+		internal void SetParent (Transform p)
 		{
 			Vector3 pos = position;
 			Quaternion rot = rotation;

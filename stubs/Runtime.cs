@@ -64,7 +64,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None,
 		Escape
 	}
 
@@ -198,7 +197,7 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool freezeRotation;
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+		public Vector3 position { get { return transform.position; } }
 		public void MovePosition (Vector3 position) { transform.position = position; }
 	}
 
@@ -245,9 +244,9 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public AnimationClip clip;
+		internal AnimationClip clip;
 		public float speed = 1;
-		public float time;
+		internal float time;
 		internal bool playing;
 	}
 
@@ -360,7 +359,7 @@ namespace UnityEngine
 
 	public class WaitForSeconds
 	{
-		public readonly float seconds;
+		internal readonly float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
 

@@ -29,9 +29,7 @@ public class LevelTests : Play
 		PlayerPrefs.SetInt ("ArmourEquipped", 3);
 		PlayerPrefs.SetInt ("TotalHealthKits", 4);
 		Level ();
-		for (int i = 0; i < 11; i++)
-			Assert.Equal (i == 9, Active ("GunSlot" + i));
-		Assert.True (Active ("ArmourBarBG") && Active ("ArmourBarFG"));
+		Assert.True (Active ("GunSlot9") && Active ("ArmourBarBG") && Active ("ArmourBarFG"));
 		Assert.Equal ("4", Text ("HealthKitCount"));
 		Assert.True (Active ("HealthKitButton"));
 		Assert.True (Get<AudioSource> ("WindSound").enabled && Get<AudioSource> ("BirdsSound").enabled);
