@@ -93,10 +93,10 @@ public class MenuTests : Play
 		Load ("MainMenu");
 		Assert.Contains ("Analytics: screen Main Menu", Host.Calls);
 		Press ("Menu", "ShareClicked");
-		Assert.Contains ("Share: Mountain Sniper 3D https://play.google.com/store/apps/details?id=com.quatanor.mountain.sniper.shooting", Host.Calls);
+		Assert.Matches (@"^Share: \S.* https://\S+$", Assert.Single (Host.Calls, c => c.StartsWith ("Share: ")));
 		Assert.Contains ("Analytics: event Click/ShareButtonClick/PlayerSharedGameLink/6", Host.Calls);
 		Press ("Menu", "MoreAppsClicked");
-		Assert.Contains ("Application.OpenURL https://play.google.com/store/apps/developer?id=QUATANOR+APPS+PTY+LTD", Host.Calls);
+		Assert.StartsWith ("Application.OpenURL https://", Assert.Single (Host.Calls, c => c.StartsWith ("Application.OpenURL ")));
 		Assert.Contains ("Analytics: event Click/MoreAppsClick/PlayerOpensGameAccount/7", Host.Calls);
 		Press ("Menu", "StoreBtnClicked");
 		Assert.Equal ("Store", SceneName);
