@@ -274,6 +274,11 @@ namespace UnityEngine
 			invokes.Add (new Pending { owner = b, method = method, due = Time.now + time });
 		}
 
+		internal static void CancelInvoke (MonoBehaviour b, string method)
+		{
+			invokes.RemoveAll (p => ReferenceEquals (p.owner, b) && p.method == method);
+		}
+
 		internal static Coroutine StartRoutine (MonoBehaviour b, IEnumerator routine)
 		{
 			var p = new Pending { owner = b, routine = routine };

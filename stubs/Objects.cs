@@ -225,6 +225,7 @@ namespace UnityEngine
 		}
 
 		public void Invoke (string methodName, float time) { Host.AddInvoke (this, methodName, time); }
+		public void CancelInvoke (string methodName) { Host.CancelInvoke (this, methodName); }
 
 		public Coroutine StartCoroutine (IEnumerator routine) { return Host.StartRoutine (this, routine); }
 

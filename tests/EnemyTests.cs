@@ -134,6 +134,7 @@ public class EnemyTests : Play
 			v.AllDestinations [1].position = new Vector3 (-10, 0, 0);
 			v.patrolPointLeastDelay = 2;
 			v.patrolPointMostDelay = 3;
+			Make ("Parked", true, null, typeof(NavMeshAgent)).AddComponent<VehiclesAi> ().isStaticEnemy = true;
 		});
 		Host.Run (0.5f);
 		Assert.NotEqual (Vector3.zero, Obj ("Truck").transform.position);
@@ -142,6 +143,7 @@ public class EnemyTests : Play
 		Vector3 stop = Obj ("Truck").transform.position;
 		float waited = Until (() => Obj ("Truck").transform.position != stop, 30);
 		Assert.True (waited > 1.9f && Math.Abs (waited - Math.Round (waited)) < 0.1f, "waited " + waited);
+		Assert.DoesNotContain (Host.Log, line => line.Contains ("Exception"));
 	}
 
 	[Fact]
@@ -268,5 +270,6 @@ public class EnemyTests : Play
 		Assert.Equal (1, Get<GameController> ("GameController").enemyKilled);
 		Assert.NotNull (GameObject.Find ("WhiteBlood(Clone)"));
 		Assert.Null (Obj ("WhiteBlood 1(Clone)"));
+		Assert.DoesNotContain (Host.Log, line => line.Contains ("Exception"));
 	}
 }

@@ -112,6 +112,7 @@ public class LevelTests : Play
 		Assert.Equal (180, PlayerPrefs.GetInt ("TotalCash"));
 		Assert.Equal (" 180", Text ("MC_TotalCoins"));
 		Assert.Equal (1, Count ("Ads: HZInterstitialAd.show default"));
+		Assert.Equal (1, Count ("Analytics: event Achievement/MissionUnlocked/Mission3Completed/1"));
 		Assert.True (Get<AudioSource> ("MissionCompleteSound").enabled);
 	}
 
@@ -135,7 +136,7 @@ public class LevelTests : Play
 		Host.Run (3);
 		Assert.Equal (120, PlayerPrefs.GetInt ("TotalCash"));
 		Assert.Equal (1, Count ("Ads: ShowUnityADS"));
-		Assert.Contains ("Analytics: event Achievement/MissionFailed/Mission1Failed/2", Host.Calls);
+		Assert.Equal (1, Count ("Analytics: event Achievement/MissionFailed/Mission1Failed/2"));
 	}
 
 	[Fact]

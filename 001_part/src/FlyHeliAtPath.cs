@@ -41,9 +41,9 @@ public class FlyHeliAtPath : MonoBehaviour {
 
         }
         
-        // Past the last point, indexing targetPoints throws, so the path must end at or before the
-        // game-over point.
-        if (Vector3.Distance(transform.position, targetPoints[currentPoint].transform.position) < 1)
+        // The heli moves on to the next point within 1 unit of this one; the last point stays its
+        // target.
+        if (currentPoint < targetPoints.Length - 1 && Vector3.Distance(transform.position, targetPoints[currentPoint].transform.position) < 1)
         {
 
             currentPoint++;

@@ -53,6 +53,7 @@ public class GameController : MonoBehaviour {
 	bool MC_calculationsCalled = false;
 	bool isDeathAds = true;
 	bool isMissionClearAds = true;
+	bool MC_levelClearCalled = false;
 	
 	//Mission Failed UI :::
 	public GameObject Mfailed_enemyKilledText;
@@ -60,6 +61,7 @@ public class GameController : MonoBehaviour {
 	public GameObject Mfailed_rewardedCoinsText;
 	public GameObject Mfailed_totalCoinsText;
 	bool Mfailed_calculationsCalled = false;
+	bool Mfailed_hideGunCalled = false;
 
 	void Awake () {
 
@@ -295,10 +297,10 @@ public class GameController : MonoBehaviour {
 
 
 	public void TempGunChangerButton ()  {			
-		// This switches off slot index-1, switches on slot index, then wraps the counter to 1
-		// after 10. Because slot 10 is switched on before the wrap, allGuns needs at least 11
-		// entries.
-		allGuns[indexOfCurrentGun - 1].SetActive(false);
+		// This switches off the slot before index (slot 10 after a wrap), switches on slot index,
+		// then wraps the counter to 1 after 10. Because slot 10 is switched on before the wrap,
+		// allGuns needs at least 11 entries.
+		allGuns[indexOfCurrentGun == 1 ? 10 : indexOfCurrentGun - 1].SetActive(false);
 		allGuns[indexOfCurrentGun].SetActive(true);
 		indexOfCurrentGun++;
 		if (indexOfCurrentGun > 10) {
@@ -431,6 +433,11 @@ public class GameController : MonoBehaviour {
 			Invoke("CallCompleteAds", 0.1f);
 		}
 
+		// The level's clear key and its analytics event are written on the first call only.
+		if (MC_levelClearCalled == true) {
+			return;
+		}
+		MC_levelClearCalled = true;
 		
 		// The levelNClear key for a level is saved only when its scene index is in the range 2-9.
 		if (Application.loadedLevel == 2) {
@@ -488,6 +495,12 @@ public class GameController : MonoBehaviour {
 			ActionCameraGO.SetActive (!isGameOver);
 		}
 		FPSInputController.firstFire = false;
+		// Update calls this every frame while the game is over, so the gun, the failed menu and the
+		// analytics event are set off on the first call only.
+		if (Mfailed_hideGunCalled == true) {
+			return;
+		}
+		Mfailed_hideGunCalled = true;
 		// The gun is hidden 0.35 seconds after failure, and the failed menu follows 3.5 seconds
 		// after that, about 3.85 seconds in all.
 		Invoke ("HideGun", 0.35f);

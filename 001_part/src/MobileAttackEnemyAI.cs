@@ -27,6 +27,7 @@ public class MobileAttackEnemyAI : MonoBehaviour
 		float myTimer;
 		public bool isLinearPathFollow = false;
 		int nextPoint;
+		bool leaveAfterHit;
 
 
 		public AudioClip fireSound;
@@ -76,6 +77,7 @@ public class MobileAttackEnemyAI : MonoBehaviour
 								// value.
 								Invoke ("SelectRandomAttackPoint", Random.Range (AttackPointLeastDelay, AttackPointMostDelay));
 								getInDestSelection = false;
+								leaveAfterHit = false;
 								int i = Random.Range (0, AttackAnimations.Length);
 								navAgent.Stop (true);
 								GetComponent<Animation>().CrossFade (AttackAnimations [i].name, .7f, PlayMode.StopAll);
@@ -96,6 +98,7 @@ public class MobileAttackEnemyAI : MonoBehaviour
 								print ("me idhr hun");
 								Invoke ("SelectLinearAttackPoint", Random.Range (AttackPointLeastDelay, AttackPointMostDelay));
 								getInDestSelectionSequential = false;
+								leaveAfterHit = false;
 								int i = Random.Range (0, AttackAnimations.Length);
 
 								navAgent.Stop (true);
@@ -120,15 +123,20 @@ public class MobileAttackEnemyAI : MonoBehaviour
 				//HitAnimationPlay Start
 
 				if (!isLinearPathFollow) {
-						// While the hit clip plays after an arrival, a new point is picked 0.5 s
-						// later so the enemy leaves cover.
-						if (GetComponent<Animation>().IsPlaying ("HitFromFront") && !getInDestSelection) {
+						// When the hit clip plays after an arrival, a new point is picked 0.5 s
+						// later so the enemy leaves cover. That one pick takes the place of the
+						// arrival's.
+						if (GetComponent<Animation>().IsPlaying ("HitFromFront") && !getInDestSelection && !leaveAfterHit) {
 								myFireEffect.SetActive (false);
+								leaveAfterHit = true;
+								CancelInvoke ("SelectRandomAttackPoint");
 								Invoke ("SelectRandomAttackPoint", 0.5f);
 						}
 				} else {
-						if (GetComponent<Animation>().IsPlaying ("HitFromFront") && !getInDestSelectionSequential) {
+						if (GetComponent<Animation>().IsPlaying ("HitFromFront") && !getInDestSelectionSequential && !leaveAfterHit) {
 								myFireEffect.SetActive (false);
+								leaveAfterHit = true;
+								CancelInvoke ("SelectLinearAttackPoint");
 								Invoke ("SelectLinearAttackPoint", 0.5f);
 						}
 				}

@@ -30,9 +30,11 @@ float tSecBloodChange=1f;
 	void Update () {
 		if(!timerOver)
 		{
-		// Repeats the rename every frame for about one second. TimerEnd is invoked anew each of
-		// those frames.
-		GameObject.Find("WhiteBlood 1(Clone)").name = "WhiteBlood(Clone)";
+		// Repeats the rename every frame for about one second, while a blood object with the old
+		// name remains. TimerEnd is invoked anew each of those frames.
+		GameObject blood = GameObject.Find("WhiteBlood 1(Clone)");
+		if(blood)
+			blood.name = "WhiteBlood(Clone)";
 			Invoke("TimerEnd",tSecBloodChange);
 
 		}

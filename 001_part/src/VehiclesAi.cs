@@ -47,6 +47,11 @@ public class VehiclesAi : MonoBehaviour
             transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), Time.deltaTime * 3f);
             transform.eulerAngles = new Vector3(0f, (transform.eulerAngles.y), 0f);
         }
+        // A static vehicle, or one before its first pick, has no destination to drive to.
+        if (currentDest == null)
+        {
+            return;
+        }
         // getInDestSelection makes sure only one new pick is scheduled per arrival.
         if (Vector3.Distance(transform.position, currentDest.position) <= patrolPointDist && getInDestSelection)
         {
