@@ -57,7 +57,7 @@ public class EnemypetrolAI : MonoBehaviour {
 
 	        // Random walk speed of 0.9 or 1.1 keeps patrolling soldiers out of step with each
 	        // other.
-	        if (UnityEngine.Random.Range(0,2) ==0)
+	        if (Random.Range(0,2) ==0)
             {
                 animation[walkAnim.name].speed = .9f;
             }
@@ -140,7 +140,7 @@ public class EnemypetrolAI : MonoBehaviour {
 				//if enemy has reached destination select the next destination
 				if(Vector3.Distance(transform.position , currentDest.position) <= patrolPointDist && getInDestSelectionSequential == true)
 				{
-	                Invoke("SequentialPatrol", UnityEngine.Random.Range(patrolPointLeastDelay, patrolPointMostDelay));
+	                Invoke("SequentialPatrol", Random.Range(patrolPointLeastDelay, patrolPointMostDelay));
 					getInDestSelectionSequential = false;
 				    navAgent.Stop(true);
 					myFireEffect.SetActive(false);
@@ -205,7 +205,7 @@ public class EnemypetrolAI : MonoBehaviour {
 				myTimer += Time.deltaTime;
 
 			    // for SitStandEnemy and isSitStandEnemy 
-			    if (gameObject.transform.gameObject.name == "SitStandEnemy" || isSitStandEnemy == true)
+			    if (gameObject.name == "SitStandEnemy" || isSitStandEnemy == true)
 			    {
 			        // Cycle: 0 to 4.4 s squat and look around, 4.4 to 6 s fire, then the timer
 			        // resets; a timer of exactly 4.4 falls to the reset branch.

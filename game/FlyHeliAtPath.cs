@@ -32,8 +32,7 @@ public class FlyHeliAtPath : MonoBehaviour {
             // and then never stops.
             if (moveTrue == true)
             {
-		        rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y,
-                    rigidbody.position.z) + velocity * Time.deltaTime);
+		        rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
                 
 		        
 		        BaseCommanderInfo.SetActive(true);

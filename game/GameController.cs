@@ -408,7 +408,7 @@ public class GameController : MonoBehaviour {
 		// Both play only with music on.
 		if (PlayerPrefs.GetString("MusicOn") == "True") {
 			GameObject.Find("MissionCongratsLine").GetComponent<AudioSource>().enabled = true;
-			Invoke ("CompleteMusic", (4.2f));	
+			Invoke ("CompleteMusic", 4.2f);	
 		}
 
 		for (int i = 0 ; i < envSoundsGO.Length; i++) {

@@ -151,7 +151,7 @@ using UnityEngine.UI;
 				armourHealthText.text=""+hitsRemaining;
 				hitsRemaining--;
 				
-				((shakerJS)GameObject.Find("FPSmain").GetComponent(typeof(shakerJS))).shake=0.35f;
+				GameObject.Find("FPSmain").GetComponent<shakerJS>().shake=0.35f;
 			}
 			
 			if(ArmourBarWidth.localScale.x > 0.1f && PlayerPrefs.GetString("SoundOn")=="True")
@@ -167,7 +167,7 @@ using UnityEngine.UI;
 			if(healthBarWidth.localScale.x > 0 && GameObject.FindGameObjectsWithTag("EnemyRoot").Length>0){
 				healthBarWidth.localScale=new Vector3(healthBarWidth.localScale.x-HealthSubtractFactor,healthBarWidth.localScale.y,healthBarWidth.localScale.z);
 				
-				((shakerJS)GameObject.Find("FPSmain").GetComponent(typeof(shakerJS))).shake=0.35f;
+				GameObject.Find("FPSmain").GetComponent<shakerJS>().shake=0.35f;
 				
 				if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(playerGetHit, 2.0f);

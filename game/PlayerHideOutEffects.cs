@@ -24,7 +24,7 @@ public GameObject[]AllEffects;
 		{
 		// Always spawns the first effect, at a random position but with the first position's
 		// rotation.
-		GameObject effectInst=(GameObject)Instantiate(AllEffects[0],effectPositions[Random.Range(0,effectPositions.Length)].transform.position,effectPositions[0].transform.rotation);
+		Instantiate(AllEffects[0],effectPositions[Random.Range(0,effectPositions.Length)].transform.position,effectPositions[0].transform.rotation);
 		Invoke("EffectProduction",Random.Range(minTimeInterval,maxTimeInterval));
 		}
 	}

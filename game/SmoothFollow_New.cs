@@ -76,7 +76,7 @@ using UnityEngine;
 			height+=Time.deltaTime*0.6f;
 			
 			// While the Camera component is off, height resets to 1.5, so each showing starts low.
-			if(!((Camera)gameObject.GetComponent(typeof(Camera))).enabled)
+			if(!GetComponent<Camera>().enabled)
 				height=1.5f;
 		}
     public virtual void Main() {

@@ -21,7 +21,7 @@ using UnityEngine;
 		 		// remaining. With 9 enemies that is 9, 4 and 1.
 		 		if(enemiesRemaining==totalEnemiesInMission || enemiesRemaining==1 || enemiesRemaining == (totalEnemiesInMission/2) ){
 		 			Time.timeScale=0.3f;
-		 			((Camera)gameObject.GetComponent(typeof(Camera))).enabled=true;
+		 			GetComponent<Camera>().enabled=true;
 		 		}
 		 		if (smooth)
 				{
@@ -40,7 +40,7 @@ using UnityEngine;
 				// The count is refreshed only while there is no target, so it holds steady during
 				// a kill shot.
 				enemiesRemaining=GameObject.FindGameObjectsWithTag("EnemyRoot").Length;
-				((Camera)gameObject.GetComponent(typeof(Camera))).enabled=false;
+				GetComponent<Camera>().enabled=false;
 				Time.timeScale=1f;
 			}
 		}

@@ -40,7 +40,7 @@ public class TankTurretRotator : MonoBehaviour
 		// The flag means only the first call spawns a rocket, however often this is invoked.
 		if(!(oneRocketFire))
 		{
-		GameObject deleteme =(GameObject) Instantiate(rocketPrefab, rocketInsPoint.position, rocketInsPoint.rotation);
+		Instantiate(rocketPrefab, rocketInsPoint.position, rocketInsPoint.rotation);
 		oneRocketFire = true;
 		}
 	}

@@ -45,7 +45,7 @@ public class VehiclesAi : MonoBehaviour
         {
             // Only the yaw is kept after the Slerp, so the vehicle stays upright.
             transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), Time.deltaTime * 3f);
-            transform.eulerAngles = new Vector3(0f, (transform.eulerAngles.y), 0f);
+            transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);
         }
         // A static vehicle, or one before its first pick, has no destination to drive to.
         if (currentDest == null)
@@ -56,7 +56,7 @@ public class VehiclesAi : MonoBehaviour
         if (Vector3.Distance(transform.position, currentDest.position) <= patrolPointDist && getInDestSelection)
         {
             // The int Range excludes its max: a delay range of 2 to 5 waits 2, 3 or 4 seconds.
-            Invoke("SelectFirstDest", (float)UnityEngine.Random.Range(patrolPointLeastDelay, patrolPointMostDelay));
+            Invoke("SelectFirstDest", Random.Range(patrolPointLeastDelay, patrolPointMostDelay));
             getInDestSelection = false;
             navAgent.Stop(true);
 
@@ -78,7 +78,7 @@ public class VehiclesAi : MonoBehaviour
     void SelectFirstDest()
     {
 
-        currentDest = AllDestinations[(int)Random.Range(0, AllDestinations.Length)];
+        currentDest = AllDestinations[Random.Range(0, AllDestinations.Length)];
         getInDestSelection = true;
     }
 

@@ -94,7 +94,7 @@ public class movment : MonoBehaviour
                 RightGlow.SetActive(true);
                 print("distance from left: " + (transform.position - Ltarget.transform.position).sqrMagnitude);
                 // sqrMagnitude is never negative, so this check always passes.
-                if ((int)(transform.position - Ltarget.transform.position).sqrMagnitude >= 0)
+                if ((transform.position - Ltarget.transform.position).sqrMagnitude >= 0)
                 {
                     moveRight = false;
                     moveLeft = true;
@@ -107,7 +107,7 @@ public class movment : MonoBehaviour
                 leftGlow.SetActive(true);
                 print("distance from right: " + (transform.position - Rtarget.transform.position).sqrMagnitude);
 
-                if ((int)(transform.position - Rtarget.transform.position).sqrMagnitude >= 0)
+                if ((transform.position - Rtarget.transform.position).sqrMagnitude >= 0)
                 {
                     moveRight = true;
                     moveLeft = false;
@@ -134,7 +134,7 @@ public class movment : MonoBehaviour
                     // so it wins if both are held.
                     if (rightRect.Contains(Input.GetTouch(i).position) && Input.touchCount > 0)
                     {
-                        if ((int)(transform.position - Rtarget.transform.position).sqrMagnitude >= 0)
+                        if ((transform.position - Rtarget.transform.position).sqrMagnitude >= 0)
                         {
                             moveRight = true;
                             moveLeft = false;
@@ -151,7 +151,7 @@ public class movment : MonoBehaviour
                 {
                     if (leftRect.Contains(Input.GetTouch(i).position) && Input.touchCount > 0)
                     {
-                        if ((int)(transform.position - Ltarget.transform.position).sqrMagnitude >= 0)
+                        if ((transform.position - Ltarget.transform.position).sqrMagnitude >= 0)
                         {
                             moveRight = false;
                             moveLeft = true;
