@@ -118,6 +118,4 @@ using UnityEngine;
 		}
 	    public virtual void Update() {
 	    }
-    public virtual void Main() {
-    }
 }

@@ -57,6 +57,4 @@ using UnityEngine;
 				fadeIn();
 			}
 	    }
-    public virtual void Main() {
-    }
 }

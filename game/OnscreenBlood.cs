@@ -184,6 +184,4 @@ using UnityEngine.UI;
 	    	healthBarWidth.localScale=new Vector3(healthBarWidth.localScale.x-healthBarWidth.localScale.x,healthBarWidth.localScale.y,healthBarWidth.localScale.z);
 	    	ArmourBarWidth.localScale=new Vector3(ArmourBarWidth.localScale.x-ArmourBarWidth.localScale.x,ArmourBarWidth.localScale.y,ArmourBarWidth.localScale.z);
 	    }
-    public virtual void Main() {
-    }
 }

@@ -71,6 +71,4 @@ using UnityEngine;
 			// Always look at the target
 			transform.LookAt (target);
 		}
-    public virtual void Main() {
-    }
 }

@@ -79,6 +79,4 @@ using UnityEngine;
 			if(!GetComponent<Camera>().enabled)
 				height=1.5f;
 		}
-    public virtual void Main() {
-    }
 }

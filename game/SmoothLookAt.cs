@@ -59,6 +59,4 @@ using UnityEngine;
 	    public virtual void CalculateSoldiers(){
 	    	totalEnemiesInMission=GameObject.FindGameObjectsWithTag("EnemyRoot").Length;
 	    }
-    public virtual void Main() {
-    }
 }

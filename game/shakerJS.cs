@@ -28,6 +28,4 @@ using UnityEngine;
 				transform.localPosition = new Vector3(0f, 0f, 0f);
 			}
 		}
-    public virtual void Main() {
-    }
 }
