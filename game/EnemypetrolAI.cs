@@ -41,7 +41,7 @@ public class EnemypetrolAI : MonoBehaviour {
   		playerDead = false;
         myHealth = 3;
 		if(!isStaticEnemy && !isLinearPathPatrol)
-	            Invoke("SelectFirstDest" , 0.0f );
+	            Invoke("SelectRandomDest" , 0.0f );
 		navAgent = gameObject.GetComponent<NavMeshAgent>();
 		navAgent.speed = patrolspeed;
 	    index = 0;
@@ -74,7 +74,7 @@ public class EnemypetrolAI : MonoBehaviour {
 		{
 	            // Runs on every enable, including the first, so a random patrol pick can be
 	            // scheduled here and again in Start.
-	            Invoke("SelectFirstDest" , 0.0f );
+	            Invoke("SelectRandomDest" , 0.0f );
 			}
 		navAgent = gameObject.GetComponent<NavMeshAgent>();
 		navAgent.speed = patrolspeed;
@@ -112,7 +112,7 @@ public class EnemypetrolAI : MonoBehaviour {
 					// getInDestSelection is cleared at once so this branch schedules only one new
 					// pick per arrival; the delay is a whole number of seconds because the bounds
 					// are ints, and Random.Range with ints excludes the upper bound.
-					Invoke("SelectFirstDest" , Random.Range(patrolPointLeastDelay ,patrolPointMostDelay) );
+					Invoke("SelectRandomDest" , Random.Range(patrolPointLeastDelay ,patrolPointMostDelay) );
 					getInDestSelection = false;
 					// This local index hides the field of the same name.
 					int index = Random.Range(0 , StaticAnimations.Length);
@@ -288,7 +288,7 @@ public class EnemypetrolAI : MonoBehaviour {
 		
 	}
 
-	void  SelectFirstDest (){
+	void  SelectRandomDest (){
 		 
 		if(AllDestinations.Length > 0)
 		{

@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class RandomDeathAnims : MonoBehaviour {
 public AnimationClip[] deathAnims;
-int RandomStaticAnim;
+int deathAnimIndex;
 float tSecBloodChange=1f;
  bool timerOver=false;
 
 	void Start () {
-		RandomStaticAnim=Random.Range(0,deathAnims.Length);
+		deathAnimIndex=Random.Range(0,deathAnims.Length);
 		// ClampForever holds the last frame so the body stays in its final pose.
-		deathAnims[RandomStaticAnim].wrapMode=WrapMode.ClampForever;
-		GetComponent<Animation>().Play(deathAnims[RandomStaticAnim].name,PlayMode.StopAll);
+		deathAnims[deathAnimIndex].wrapMode=WrapMode.ClampForever;
+		GetComponent<Animation>().Play(deathAnims[deathAnimIndex].name,PlayMode.StopAll);
 	if(PlayerPrefs.GetString("SoundOn")==("True"))
 		{
 			GetComponent<AudioSource>().enabled=true;

@@ -50,7 +50,7 @@ public class TyperEffect : MonoBehaviour
                 textAdded = string.Empty;
                 message = string.Empty;
                 // The canvas hides one second after the last sentence completes.
-                Invoke("offit", 1f);
+                Invoke("HideCanvas", 1f);
             }
 			// Each letter waits one frame plus letterPause: 0.2 seconds by default.
 			yield return 0;
@@ -58,7 +58,7 @@ public class TyperEffect : MonoBehaviour
         }
 	}
 
-    void offit()
+    void HideCanvas()
     {
         canvas.SetActive(false);
     }

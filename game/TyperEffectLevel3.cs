@@ -59,7 +59,7 @@ public class TyperEffectLevel3 : MonoBehaviour
                 print("ithy aa gya");
                 message = string.Empty;
                 // Control goes back to the player giveControlTimer seconds after the last message.
-                Invoke("offit", giveControlTimer);
+                Invoke("HideCanvas", giveControlTimer);
             }
 			yield return new WaitForSeconds (letterPause);
         }
@@ -92,7 +92,7 @@ public class TyperEffectLevel3 : MonoBehaviour
             MusicBGBinocularAnim.SetActive(true);
         }
     }
-    void offit()
+    void HideCanvas()
     {
         canvas.SetActive(false);
     }

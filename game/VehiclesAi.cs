@@ -28,7 +28,7 @@ public class VehiclesAi : MonoBehaviour
         if (!isStaticEnemy)
         {
             // currentDest stays unset until this runs; static enemies never pick one here.
-            Invoke("SelectFirstDest", 0f);
+            Invoke("SelectRandomDest", 0f);
         }
         navAgent = gameObject.GetComponent<NavMeshAgent>();
         navAgent.speed = patrolspeed;
@@ -56,7 +56,7 @@ public class VehiclesAi : MonoBehaviour
         if (Vector3.Distance(transform.position, currentDest.position) <= patrolPointDist && getInDestSelection)
         {
             // The int Range excludes its max: a delay range of 2 to 5 waits 2, 3 or 4 seconds.
-            Invoke("SelectFirstDest", Random.Range(patrolPointLeastDelay, patrolPointMostDelay));
+            Invoke("SelectRandomDest", Random.Range(patrolPointLeastDelay, patrolPointMostDelay));
             getInDestSelection = false;
             navAgent.Stop(true);
 
@@ -75,7 +75,7 @@ public class VehiclesAi : MonoBehaviour
     }
 
 
-    void SelectFirstDest()
+    void SelectRandomDest()
     {
 
         currentDest = AllDestinations[Random.Range(0, AllDestinations.Length)];

@@ -6,13 +6,13 @@ public class testing1 : MonoBehaviour
 	void Start ()
 	{
 	    // The result includes deadBody's own Transform as well as its children.
-	    Transform[] ts=deadBody.GetComponentsInChildren<Transform>();
+	    Transform[] parts=deadBody.GetComponentsInChildren<Transform>();
 
-        foreach (Transform hps in ts)
+        foreach (Transform part in parts)
         {
-            if (hps.gameObject.name == "commanche_propeller")
+            if (part.gameObject.name == "commanche_propeller")
             {
-                print(  "name"+hps.gameObject.name);
+                print(  "name"+part.gameObject.name);
             }
         }
 	}
