@@ -82,7 +82,7 @@ namespace UnityEngine
 
 		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof(T)); }
 
-		public Component GetComponent (Type t)
+		Component GetComponent (Type t)
 		{
 			foreach (Component c in components)
 				if (t.IsInstanceOfType (c) && !c.destroyed)
@@ -154,7 +154,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
-		public Component GetComponent (Type t) { return gameObject.GetComponent (t); }
 
 		public T[] GetComponentsInChildren<T> () where T : Component
 		{
